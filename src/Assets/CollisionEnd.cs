@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class CollisionEnd : MonoBehaviour
+{
+    public GameManager gameManager;
+
+    void OnTriggerEnter(Collider other)
+    {
+
+    }
+}

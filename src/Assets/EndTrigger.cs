@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class EndTrigger : MonoBehaviour
+{
+    void OnTriggerEnter(Collider other)
+    {
+    }
+}

@@ -1,0 +1,50 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+
+public class GameManager : MonoBehaviour
+{
+    bool gameOver;
+    public GameObject gameOverUI;
+    public Text scoreText;
+    private Transform trnsfrm;
+    private int highScore;
+    private string highScoreString = "HIGHSCORE";
+
+    public void EndGame(Transform transform)
+    {
+        if (!gameOver)
+        {
+            gameOver = true;
+            Debug.Log("GameOver");
+            trnsfrm = transform;
+        }
+        Invoke("DoAfterDelay", 1f);
+    }
+    void DoAfterDelay()
+    {
+        gameOverUI.SetActive(true);
+        scoreText.text = trnsfrm.position.z.ToString("0");
+        highScore = (int)trnsfrm.position.z;
+        SetHighScore();
+    }
+
+    void SetHighScore()
+    {
+        if (highScore > PlayerPrefs.GetInt(highScoreString, 0))
+        {
+            PlayerPrefs.SetInt(highScoreString, highScore);
+        }
+    }
+
+    public void Restart()
+    {
+        gameOverUI.SetActive(false);
+        SceneManager.LoadScene("Level01");
+    }
+
+    public void LoadMainMenu()
+    {
+        SceneManager.LoadScene("MainMenu");
+    }
+}
