@@ -7,7 +7,7 @@ public class GameManager : MonoBehaviour
     bool gameOver;
     public GameObject gameOverUI;
     public Text scoreText;
-    private Transform trnsfrm;
+    private Transform player;
     private int highScore;
     private string highScoreString = "HIGHSCORE";
 
@@ -17,15 +17,15 @@ public class GameManager : MonoBehaviour
         {
             gameOver = true;
             Debug.Log("GameOver");
-            trnsfrm = transform;
+            player = transform;
         }
         Invoke("DoAfterDelay", 1f);
     }
     void DoAfterDelay()
     {
         gameOverUI.SetActive(true);
-        scoreText.text = trnsfrm.position.z.ToString("0");
-        highScore = (int)trnsfrm.position.z;
+        scoreText.text = player.position.z.ToString("0");
+        highScore = (int)player.position.z;
         SetHighScore();
     }
 
